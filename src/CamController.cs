@@ -20,6 +20,7 @@ public class CamController : MonoBehaviour {
 			rot.x = Mathf.LerpAngle(rot.x, input.y*45f, Time.deltaTime*1.75f);
 			rot.y = Mathf.LerpAngle(rot.y, input.x*70f, Time.deltaTime*1.5f);
 			rot.z = Mathf.LerpAngle(rot.z, input.x*50f, Time.deltaTime*1.5f);
+			transform.localEulerAngles = rot;
 		}
 		else{
 			transform.localEulerAngles = startPos;

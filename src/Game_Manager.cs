@@ -483,7 +483,7 @@ Purchaser.instace.CashOnePointNineNine();
                 }
                 break;
             case 7:
-                if (level_played == 4)
+                if (level_played == 5)
                 {
                     if (index >= 50000)
                     {

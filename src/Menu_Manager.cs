@@ -379,7 +379,7 @@ public class Menu_Manager : MonoBehaviour
 	{
 		click_sound();
 		store_obj.SetActive(value: false);
-		Game_Manager.instance.ringmissionpanel.SetActive(value: false);
+		if (Game_Manager.instance) Game_Manager.instance.ringmissionpanel.SetActive(value: false);
 		levelsDialogue.SetActive(value: true);
 		Store_Manager.instance.active_plane_acessaries();
 		AdsManager.Instance.hideBanner();

@@ -24,6 +24,7 @@ public class RingShow : MonoBehaviour {
 
 		if(other.gameObject.tag =="Player")
 		{ 
+			Game_Manager.sprite_obj_count++;
 			if(Application.loadedLevelName == "Level1" || Application.loadedLevelName == "Level2" )
 			{
 				if(count<10)
