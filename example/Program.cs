@@ -173,7 +173,7 @@ static class Program
 
 	static void Show(GameObject o)
 	{
-		Runtime.Print($"{o.name}: {(o.activeInHierarchy ? "active" : "inactive")}, position {o.transform.position}, rotation {o.transform.localEulerAngles}");
+		Runtime.Print($"{o.name}: {(o.activeInHierarchy ? "active" : o.activeSelf ? "active, under a hidden parent" : "inactive")}, position {o.transform.position}, rotation {o.transform.localEulerAngles}");
 		foreach (var c in o.components.Where(c => !(c is Transform)))
 			Runtime.Print("  " + c.GetType().Name + (c.State() == null ? "" : ": " + c.State()));
 	}
