@@ -32,6 +32,11 @@ public class MenuJobs
 		Assert.False(game.Active("store_obj"));
 		Assert.True(game.Active("menu"));
 		Assert.True(game.Active("static_plane"));
+
+		var view = Game.Play("tap Menu_Manager store_View\nwait 1.1\nshow store_obj\nshow bg_Store_Sprite\nshow bg_Menu_Sprite\n");
+		Assert.True(view.Active("store_obj"));
+		Assert.True(view.Active("bg_Store_Sprite"));
+		Assert.False(view.Active("bg_Menu_Sprite"));
 	}
 
 	[Fact]

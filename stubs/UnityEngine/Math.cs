@@ -26,7 +26,6 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public Vector3 eulerAngles;
-		public override string ToString() => eulerAngles.ToString();
 	}
 
 	public static class Mathf

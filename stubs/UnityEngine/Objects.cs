@@ -13,7 +13,6 @@ namespace UnityEngine
 		public string name;
 		internal bool unloaded;
 		public static implicit operator bool(Object o) => o != null && !o.unloaded;
-		public override string ToString() => name;
 	}
 
 	public class GameObject : Object
@@ -308,7 +307,7 @@ namespace UnityEngine
 
 	public class Texture2D : Texture { }
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public enum PlayMode { StopSameLayer, StopAll }
 

@@ -4,13 +4,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
+	public enum ProductType { NonConsumable }
 
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+	public enum InitializationFailureReason { PurchasingUnavailable }
 
-	public enum PurchaseFailureReason { PurchasingUnavailable, PaymentDeclined, Unknown }
+	public enum PurchaseFailureReason { PaymentDeclined }
 
 	public class ProductDefinition
 	{
