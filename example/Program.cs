@@ -104,13 +104,13 @@ static class Program
 		return o;
 	}
 
-	// A button press: the method on the component of the active object that has it.
+	// A button press: the public method on the component of the active object that has it.
 	static void Tap(string name, string method, object[] args)
 	{
 		var o = Active(name);
 		if (!o)
 			return;
-		var c = o.components.FirstOrDefault(x => Runtime.Has(x, method));
+		var c = o.components.FirstOrDefault(x => x.GetType().GetMethod(method) != null);
 		if (c == null)
 			Runtime.Print(name + " has no " + method);
 		else

@@ -32,11 +32,7 @@ static class Scenes
 	static GameObject[] MakeAll(string name, int count, GameObject parent, bool active = true) =>
 		Enumerable.Range(0, count).Select(i => Make(name + i, parent, active)).ToArray();
 
-	static Text MakeText(string name, GameObject parent, bool active = true)
-	{
-		var text = Make(name, parent, active).AddComponent<Text>();
-		return text;
-	}
+	static Text MakeText(string name, GameObject parent) => Make(name, parent).AddComponent<Text>();
 
 	static GameObject Animated(GameObject o)
 	{
@@ -44,12 +40,10 @@ static class Scenes
 		return o;
 	}
 
-	static BoxCollider Solid(GameObject o, string tag = "Untagged", bool on = true)
+	static void Solid(GameObject o, string tag = "Untagged", bool on = true)
 	{
 		o.tag = tag;
-		var collider = o.AddComponent<BoxCollider>();
-		collider.enabled = on;
-		return collider;
+		o.AddComponent<BoxCollider>().enabled = on;
 	}
 
 	// In every scene: the billing listener, the sounds and the loader.

@@ -115,8 +115,6 @@ namespace UnityEngine
 			return method;
 		}
 
-		internal static bool Has(Component c, string name) => Method(c.GetType(), name) != null;
-
 		// Calls a method by name, as Unity sends a message; an exception is reported and the game goes on.
 		internal static void Send(Component c, string name, params object[] args)
 		{
@@ -246,7 +244,11 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void Save() => File.WriteAllLines(path ?? "playerprefs.txt", Prefs.Select(p => p.Key + "=" + p.Value));
+		public static void Save()
+		{
+			var all = Prefs;
+			File.WriteAllLines(path, all.Select(p => p.Key + "=" + p.Value));
+		}
 	}
 
 	public static class Debug
