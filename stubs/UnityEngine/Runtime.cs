@@ -70,7 +70,8 @@ namespace UnityEngine
 		internal static void Frame()
 		{
 			Input.BeginFrame();
-			var all = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
+			var components = objects.SelectMany(o => o.components).ToArray();
+			var all = components.OfType<MonoBehaviour>().ToArray();
 			foreach (var b in all)
 				if (Running(b) && !b.started)
 				{
@@ -83,7 +84,7 @@ namespace UnityEngine
 			foreach (var b in all)
 				if (!b.unloaded)
 					b.Tick();
-			foreach (var a in objects.SelectMany(o => o.components).OfType<Animation>().ToArray())
+			foreach (var a in components.OfType<Animation>())
 				if (a.gameObject.activeInHierarchy)
 					a.Advance(Time.deltaTime);
 			foreach (var b in all)
