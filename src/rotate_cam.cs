@@ -45,11 +45,11 @@ public class rotate_cam : MonoBehaviour
 				{
 					call_left();
 				}
-				else if(posF.x-posL.x>-80)
+				else if(posF.y-posL.y<-80)
 				{
 					call_up();
 				}
-				else if(posF.y-posL.y>-80)
+				else if(posF.x-posL.x<-80)
 				{
 					call_right();
 				}

@@ -237,6 +237,10 @@ public class LevelJobs
 		Assert.Contains("rotation (0, 75, 0)", menu.Block("camera_obj", 0));
 		Assert.Contains("playing camera_rot_left", menu.Block("camera_obj", 1));
 		Assert.Contains("playing camera_rot_left", menu.Block("camera_obj", 2));
+
+		var tap = Game.Play("swipe 100 100 100 100\nshow camera_obj\nswipe 100 100 100 300\nshow camera_obj\n");
+		Assert.Contains("Animation: stopped", tap.Block("camera_obj", 0));
+		Assert.Contains("playing camera_rot_up", tap.Block("camera_obj", 1));
 	}
 
 	[Fact]

@@ -37,6 +37,14 @@ public class MenuJobs
 		Assert.True(view.Active("store_obj"));
 		Assert.True(view.Active("bg_Store_Sprite"));
 		Assert.False(view.Active("bg_Menu_Sprite"));
+
+		var escape = Game.Play("tap Menu_Manager store_View\nwait 2.1\nkey Escape\nwait 1.1\nshow menu\nshow bg_Store_Sprite\nshow bg_Menu_Sprite\n" +
+			"tap Menu_Manager play\nwait 4.1\nkey Escape\nwait 1.1\nshow menu\nshow static_plane\n");
+		Assert.True(escape.Active("menu", 0));
+		Assert.False(escape.Active("bg_Store_Sprite"));
+		Assert.True(escape.Active("bg_Menu_Sprite"));
+		Assert.True(escape.Active("menu", 1));
+		Assert.True(escape.Active("static_plane"));
 	}
 
 	[Fact]
