@@ -59,7 +59,14 @@ static class Program
 				Swipe(new Vector2(F(w[1]), F(w[2])), new Vector2(F(w[3]), F(w[4])));
 				return true;
 			case "slide" when w.Length == 3:
-				With(w[1], o => o.GetComponent<Slider>().value = F(w[2]));
+				With(w[1], o =>
+				{
+					var slider = o.GetComponent<Slider>();
+					if (slider)
+						slider.value = F(w[2]);
+					else
+						Runtime.Print(w[1] + " has no Slider");
+				});
 				return true;
 			case "move" when w.Length == 5:
 				With(w[1], o => o.transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4])));

@@ -14,7 +14,7 @@ public class LevelJobs
 	public void LevelStartsWithThePlaneChargedCashControlsAndHints()
 	{
 		var game = Game.Play(Game.ToLevel1 + "wait 0.3\nshow gamePlay\nwait 0.3\nshow gamePlay\nshow life_Health\nshow joyStick\nshow Player_Collection0\n" +
-			"wait 1.5\nshow toturialHand1\nshow hand\n" + Throttle + "wait 0.3\nshow hand\n");
+			"wait 1.5\nshow toturialHand1\nshow hand\nslide hand 0.6\n" + Throttle + "wait 0.3\nshow hand\n");
 		Assert.False(game.Active("gamePlay", 0));
 		Assert.True(game.Active("gamePlay", 1));
 		Assert.Equal("CASH: 90000", game.Text("life_Health"));
@@ -24,6 +24,7 @@ public class LevelJobs
 		Assert.Contains("sound: followRouteSound\n", game.Output);
 		Assert.True(game.Active("toturialHand1"));
 		Assert.True(game.Active("hand", 0));
+		Assert.Contains("hand has no Slider\n", game.Output);
 		Assert.False(game.Active("hand", 1));
 		Assert.Equal("90000", game.Prefs["health_Index"]);
 		Assert.Equal("1", game.Prefs["level_played"]);
