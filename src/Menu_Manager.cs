@@ -148,7 +148,7 @@ public class Menu_Manager : MonoBehaviour
 			level_Number_Text.text = ("" + 1).ToString();
 			if (level_unlocked > 3)
 			{
-				locked_levels.SetActive(value: false);
+				locked_levels.SetActive(false);
 			}
 		}
 	}
@@ -163,30 +163,30 @@ public class Menu_Manager : MonoBehaviour
 		is_videoForlevel = false;
 		if (MyAudioSettings.background == 1)
 		{
-			musicOff.SetActive(value: false);
-			musicOn.SetActive(value: true);
+			musicOff.SetActive(false);
+			musicOn.SetActive(true);
 		}
 		else if (MyAudioSettings.background == 0)
 		{
-			musicOff.SetActive(value: true);
-			musicOn.SetActive(value: false);
+			musicOff.SetActive(true);
+			musicOn.SetActive(false);
 		}
 		if (MyAudioSettings.soundEffects == 1)
 		{
-			soundOff.SetActive(value: false);
-			soundOn.SetActive(value: true);
+			soundOff.SetActive(false);
+			soundOn.SetActive(true);
 		}
 		else if (MyAudioSettings.soundEffects == 0)
 		{
-			soundOff.SetActive(value: true);
-			soundOn.SetActive(value: false);
+			soundOff.SetActive(true);
+			soundOn.SetActive(false);
 		}
 		if (Game_Manager.isLevel_Continue)
 		{
-			menu.SetActive(value: false);
-			store_obj.SetActive(value: true);
+			menu.SetActive(false);
+			store_obj.SetActive(true);
 			isPlay = true;
-			static_plane.SetActive(value: false);
+			static_plane.SetActive(false);
 			Store_Manager.instance.plane_price_refresh();
 			Invoke("activate_container_Slider", 1.01f);
 		}
@@ -194,7 +194,7 @@ public class Menu_Manager : MonoBehaviour
 		{
 			level_selection_pannel();
 		}
-		container_Slider.SetActive(value: false);
+		container_Slider.SetActive(false);
 		Screen.sleepTimeout = -1;
 		hideAdmobInt();
 		Invoke("hideAdmobInt", 0.5f);
@@ -243,8 +243,8 @@ public class Menu_Manager : MonoBehaviour
 			{
 				if (menu.activeInHierarchy && !inapp_cash_dialogue.activeSelf && !ad_life_dialogue.activeSelf && !temploading.activeSelf)
 				{
-					ad_life_dialogue.SetActive(value: false);
-					inapp_cash_dialogue.SetActive(value: false);
+					ad_life_dialogue.SetActive(false);
+					inapp_cash_dialogue.SetActive(false);
 					menu_ani["menu_anim"].speed = -1f;
 					menu_ani["menu_anim"].time = menu_ani["menu_anim"].length;
 					menu_ani.Play("menu_anim");
@@ -260,16 +260,16 @@ public class Menu_Manager : MonoBehaviour
 					else
 					{
 						level_2_menu();
-						ad_life_dialogue.SetActive(value: false);
-						inapp_cash_dialogue.SetActive(value: false);
+						ad_life_dialogue.SetActive(false);
+						inapp_cash_dialogue.SetActive(false);
 					}
 				}
 				else if (store_obj.activeInHierarchy && !inapp_cash_dialogue.activeSelf && !ad_life_dialogue.activeSelf && !temploading.activeSelf)
 				{
 					isEscape = !isEscape;
 					storeToMenu();
-					inapp_cash_dialogue.SetActive(value: false);
-					ad_life_dialogue.SetActive(value: false);
+					inapp_cash_dialogue.SetActive(false);
+					ad_life_dialogue.SetActive(false);
 				}
 				else if (settingDialogue.activeInHierarchy)
 				{
@@ -279,17 +279,17 @@ public class Menu_Manager : MonoBehaviour
 				else if (inapp_cash_dialogue.activeSelf)
 				{
 					isEscape = !isEscape;
-					inapp_cash_dialogue.SetActive(value: false);
+					inapp_cash_dialogue.SetActive(false);
 				}
 				else if (temploading.activeSelf)
 				{
 					isEscape = !isEscape;
-					temploading.SetActive(value: false);
+					temploading.SetActive(false);
 				}
 				if (ad_life_dialogue.activeSelf)
 				{
 					isEscape = !isEscape;
-					ad_life_dialogue.SetActive(value: false);
+					ad_life_dialogue.SetActive(false);
 				}
 			}
 			else
@@ -302,8 +302,8 @@ public class Menu_Manager : MonoBehaviour
 
 	private void play_click_anim_active()
 	{
-		quitDialogue.SetActive(value: true);
-		menu.SetActive(value: false);
+		quitDialogue.SetActive(true);
+		menu.SetActive(false);
 		menu_ani["menu_anim"].speed = 1f;
 		Invoke("show_aplovinVid", 0.8f);
 		AdsManager.Instance.showBanner();
@@ -333,10 +333,10 @@ public class Menu_Manager : MonoBehaviour
 
 	private void quit_reverse_anim()
 	{
-		quitDialogue.SetActive(value: false);
+		quitDialogue.SetActive(false);
 		quithidebanner();
 		AdsManager.Instance.hideBanner3();
-		menu.SetActive(value: true);
+		menu.SetActive(true);
 		quit_ani["quit_anim"].speed = 1f;
 	}
 
@@ -346,7 +346,7 @@ public class Menu_Manager : MonoBehaviour
 		isPlay = true;
 		anim_played = false;
 		Invoke("anim_played_set", 4f);
-		static_plane.SetActive(value: false);
+		static_plane.SetActive(false);
 		Store_Manager.instance.plane_price_refresh();
 		play_click_anim();
 		Invoke("activate_container_Slider", 2.01f);
@@ -357,7 +357,7 @@ public class Menu_Manager : MonoBehaviour
 
 	private void activate_container_Slider()
 	{
-		container_Slider.SetActive(value: true);
+		container_Slider.SetActive(true);
 	}
 
 	private void play_click_anim()
@@ -370,17 +370,17 @@ public class Menu_Manager : MonoBehaviour
 
 	private void delay_play()
 	{
-		menu.SetActive(value: false);
-		store_obj.SetActive(value: true);
+		menu.SetActive(false);
+		store_obj.SetActive(true);
 		menu_ani["menu_anim"].speed = 1f;
 	}
 
 	public void select_level_dialogue()
 	{
 		click_sound();
-		store_obj.SetActive(value: false);
-		if (Game_Manager.instance) Game_Manager.instance.ringmissionpanel.SetActive(value: false);
-		levelsDialogue.SetActive(value: true);
+		store_obj.SetActive(false);
+		if (Game_Manager.instance) Game_Manager.instance.ringmissionpanel.SetActive(false);
+		levelsDialogue.SetActive(true);
 		Store_Manager.instance.active_plane_acessaries();
 		AdsManager.Instance.hideBanner();
 	}
@@ -417,8 +417,8 @@ public class Menu_Manager : MonoBehaviour
 	public void setting()
 	{
 		click_sound();
-		menu.SetActive(value: false);
-		settingDialogue.SetActive(value: true);
+		menu.SetActive(false);
+		settingDialogue.SetActive(true);
 		if (PlayerPrefs.GetInt("Removeads") != 1)
 		{
 			showAdmobBanner();
@@ -435,11 +435,11 @@ public class Menu_Manager : MonoBehaviour
 		play_click_anim();
 		if ((bool)bg_Store_Sprite)
 		{
-			bg_Store_Sprite.SetActive(value: true);
+			bg_Store_Sprite.SetActive(true);
 		}
 		if ((bool)bg_Menu_Sprite)
 		{
-			bg_Menu_Sprite.SetActive(value: false);
+			bg_Menu_Sprite.SetActive(false);
 		}
 		Store_Manager.instance.plane_price_refresh();
 		Invoke("activate_container_Slider", 2.01f);
@@ -450,7 +450,7 @@ public class Menu_Manager : MonoBehaviour
 		click_sound();
 		isEscape = false;
 		back_2_menu();
-		static_plane.SetActive(value: true);
+		static_plane.SetActive(true);
 		isPlay = false;
 		AdsManager.Instance.hideBanner();
 		AdsManager.Instance.hideBanner3();
@@ -468,9 +468,9 @@ public class Menu_Manager : MonoBehaviour
 
 	private void back_2_menu_anim()
 	{
-		menu.SetActive(value: true);
-		levelsDialogue.SetActive(value: false);
-		settingDialogue.SetActive(value: false);
+		menu.SetActive(true);
+		levelsDialogue.SetActive(false);
+		settingDialogue.SetActive(false);
 		setting_ani["setting_anim 1"].speed = 1f;
 	}
 
@@ -479,7 +479,7 @@ public class Menu_Manager : MonoBehaviour
 		click_sound();
 		isEscape = false;
 		level_2_menu();
-		static_plane.SetActive(value: true);
+		static_plane.SetActive(true);
 		isPlay = false;
 		AdsManager.Instance.hideBanner();
 	}
@@ -494,8 +494,8 @@ public class Menu_Manager : MonoBehaviour
 
 	private void level_2_menu_activation()
 	{
-		levelsDialogue.SetActive(value: false);
-		store_obj.SetActive(value: true);
+		levelsDialogue.SetActive(false);
+		store_obj.SetActive(true);
 		level_ani["levels_anim"].speed = 1f;
 	}
 
@@ -505,13 +505,13 @@ public class Menu_Manager : MonoBehaviour
 		storeToMenu_anim_play();
 		if ((bool)bg_Store_Sprite)
 		{
-			bg_Store_Sprite.SetActive(value: false);
+			bg_Store_Sprite.SetActive(false);
 		}
 		if ((bool)bg_Menu_Sprite)
 		{
-			bg_Menu_Sprite.SetActive(value: true);
+			bg_Menu_Sprite.SetActive(true);
 		}
-		static_plane.SetActive(value: true);
+		static_plane.SetActive(true);
 		Store_Manager.instance.enable_plane_OnBack();
 		isPlay = false;
 		AdsManager.Instance.hideBanner();
@@ -530,8 +530,8 @@ public class Menu_Manager : MonoBehaviour
 
 	private void store_2_menu()
 	{
-		store_obj.SetActive(value: false);
-		menu.SetActive(value: true);
+		store_obj.SetActive(false);
+		menu.SetActive(true);
 		if ((bool)store_ani)
 		{
 			store_ani["store_anim"].speed = 1f;
@@ -561,13 +561,13 @@ public class Menu_Manager : MonoBehaviour
 		isSound = !isSound;
 		if (isSound)
 		{
-			soundOff.SetActive(value: false);
-			soundOn.SetActive(value: true);
+			soundOff.SetActive(false);
+			soundOn.SetActive(true);
 		}
 		else
 		{
-			soundOff.SetActive(value: true);
-			soundOn.SetActive(value: false);
+			soundOff.SetActive(true);
+			soundOn.SetActive(false);
 		}
 	}
 
@@ -576,13 +576,13 @@ public class Menu_Manager : MonoBehaviour
 		isMusic = !isMusic;
 		if (isMusic)
 		{
-			musicOff.SetActive(value: false);
-			musicOn.SetActive(value: true);
+			musicOff.SetActive(false);
+			musicOn.SetActive(true);
 		}
 		else
 		{
-			musicOff.SetActive(value: true);
-			musicOn.SetActive(value: false);
+			musicOff.SetActive(true);
+			musicOn.SetActive(false);
 		}
 	}
 
@@ -632,8 +632,8 @@ public class Menu_Manager : MonoBehaviour
 		StartCoroutine(print_text());
 		if (level_unlocked >= 1)
 		{
-			start.SetActive(value: true);
-			start_disable.SetActive(value: false);
+			start.SetActive(true);
+			start_disable.SetActive(false);
 		}
 		click_sound();
 		PlayerPrefs.SetInt("Lvl1",1);
@@ -642,7 +642,7 @@ public class Menu_Manager : MonoBehaviour
 
 	public void level2_Button()
 	{
-		locked_levels.SetActive(value: true);
+		locked_levels.SetActive(true);
 		level_number = 2;
 		level_Number_Text.text = level_number + string.Empty;
 		level_selection_pannel();
@@ -652,13 +652,13 @@ public class Menu_Manager : MonoBehaviour
 		StartCoroutine(print_text());
 		if (level_unlocked >= 2)
 		{
-			start.SetActive(value: true);
-			start_disable.SetActive(value: false);
+			start.SetActive(true);
+			start_disable.SetActive(false);
 		}
 		else
 		{
-			start.SetActive(value: false);
-			start_disable.SetActive(value: true);
+			start.SetActive(false);
+			start_disable.SetActive(true);
 		}
 		click_sound();
 		PlayerPrefs.SetInt("Lvl2",1);
@@ -676,14 +676,14 @@ public class Menu_Manager : MonoBehaviour
 		StartCoroutine(print_text());
 		if (level_unlocked >= 3)
 		{
-			start.SetActive(value: true);
-			start_disable.SetActive(value: false);
-			locked_levels.SetActive(value: false);
+			start.SetActive(true);
+			start_disable.SetActive(false);
+			locked_levels.SetActive(false);
 		}
 		else
 		{
-			start.SetActive(value: false);
-			start_disable.SetActive(value: true);
+			start.SetActive(false);
+			start_disable.SetActive(true);
 		}
 		click_sound();
 		PlayerPrefs.SetInt("Lvl3",1);
@@ -701,13 +701,13 @@ public class Menu_Manager : MonoBehaviour
 		StartCoroutine(print_text());
 		if (level_unlocked >= 4)
 		{
-			start.SetActive(value: true);
-			start_disable.SetActive(value: false);
+			start.SetActive(true);
+			start_disable.SetActive(false);
 		}
 		else
 		{
-			start.SetActive(value: false);
-			start_disable.SetActive(value: true);
+			start.SetActive(false);
+			start_disable.SetActive(true);
 		}
 		click_sound();
 		PlayerPrefs.SetInt("Lvl4",1);
@@ -725,13 +725,13 @@ public class Menu_Manager : MonoBehaviour
 		StartCoroutine(print_text());
 		if (level_unlocked >= 5)
 		{
-			start.SetActive(value: true);
-			start_disable.SetActive(value: false);
+			start.SetActive(true);
+			start_disable.SetActive(false);
 		}
 		else
 		{
-			start.SetActive(value: false);
-			start_disable.SetActive(value: true);
+			start.SetActive(false);
+			start_disable.SetActive(true);
 		}
 		click_sound();
 		PlayerPrefs.SetInt("Lvl5", 1);
@@ -749,13 +749,13 @@ public class Menu_Manager : MonoBehaviour
 		StartCoroutine(print_text());
 		if (level_unlocked >= 6)
 		{
-			start.SetActive(value: true);
-			start_disable.SetActive(value: false);
+			start.SetActive(true);
+			start_disable.SetActive(false);
 		}
 		else
 		{
-			start.SetActive(value: false);
-			start_disable.SetActive(value: true);
+			start.SetActive(false);
+			start_disable.SetActive(true);
 		}
 		click_sound();
 		PlayerPrefs.SetInt("Lvl6", 1);
@@ -772,7 +772,7 @@ public class Menu_Manager : MonoBehaviour
 		switch (level_number)
 		{
 		case 1:
-			mission[0].gameObject.SetActive(value: true);
+			mission[0].gameObject.SetActive(true);
 			mission[0].enabled = true;
 			disable_text();
 			foreach (char letter in obj_text[level_number - 1].ToCharArray())
@@ -786,7 +786,7 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 2:
-			mission[1].gameObject.SetActive(value: true);
+			mission[1].gameObject.SetActive(true);
 			mission[1].enabled = true;
 			disable_text();
 			foreach (char letter2 in obj_text[level_number - 1].ToCharArray())
@@ -800,7 +800,7 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 3:
-			mission[2].gameObject.SetActive(value: true);
+			mission[2].gameObject.SetActive(true);
 			mission[2].enabled = true;
 			disable_text();
 			foreach (char letter3 in obj_text[level_number - 1].ToCharArray())
@@ -814,7 +814,7 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 4:
-			mission[3].gameObject.SetActive(value: true);
+			mission[3].gameObject.SetActive(true);
 			mission[3].enabled = true;
 			disable_text();
 			foreach (char letter4 in obj_text[level_number - 1].ToCharArray())
@@ -828,7 +828,7 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 5:
-			mission[4].gameObject.SetActive(value: true);
+			mission[4].gameObject.SetActive(true);
 			mission[4].enabled = true;
 			disable_text();
 			foreach (char letter5 in obj_text[level_number - 1].ToCharArray())
@@ -842,7 +842,7 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 6:
-			mission[5].gameObject.SetActive(value: true);
+			mission[5].gameObject.SetActive(true);
 			mission[5].enabled = true;
 			disable_text();
 			foreach (char letter6 in obj_text[level_number - 1].ToCharArray())
@@ -875,21 +875,21 @@ public class Menu_Manager : MonoBehaviour
 		switch (level_number)
 		{
 		case 1:
-			levels_buttons[0].SetActive(value: true);
-			levels_buttons[1].SetActive(value: false);
-			levels_buttons[2].SetActive(value: false);
-			levels_buttons[3].SetActive(value: false);
-			levels_buttons[4].SetActive(value: false);
-			levels_buttons[5].SetActive(value: false);
-			levels_disable_buttons[0].SetActive(value: false);
-			levels_disable_buttons[1].SetActive(value: true);
-			levels_disable_buttons[2].SetActive(value: true);
-			levels_disable_buttons[3].SetActive(value: true);
-			levels_disable_buttons[4].SetActive(value: true);
-			levels_disable_buttons[5].SetActive(value: true);
-			plane_images[0].SetActive(value: true);
-			plane_images[1].SetActive(value: false);
-			plane_images[2].SetActive(value: false);
+			levels_buttons[0].SetActive(true);
+			levels_buttons[1].SetActive(false);
+			levels_buttons[2].SetActive(false);
+			levels_buttons[3].SetActive(false);
+			levels_buttons[4].SetActive(false);
+			levels_buttons[5].SetActive(false);
+			levels_disable_buttons[0].SetActive(false);
+			levels_disable_buttons[1].SetActive(true);
+			levels_disable_buttons[2].SetActive(true);
+			levels_disable_buttons[3].SetActive(true);
+			levels_disable_buttons[4].SetActive(true);
+			levels_disable_buttons[5].SetActive(true);
+			plane_images[0].SetActive(true);
+			plane_images[1].SetActive(false);
+			plane_images[2].SetActive(false);
 			if (level_played == 0)
 			{
 				missions_Text.text = "Level Price : 10000";
@@ -900,18 +900,18 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 2:
-			levels_buttons[0].SetActive(value: false);
-			levels_buttons[1].SetActive(value: true);
-			levels_buttons[2].SetActive(value: false);
-			levels_buttons[3].SetActive(value: false);
-			levels_buttons[4].SetActive(value: false);
-			levels_buttons[5].SetActive(value: false);
-			levels_disable_buttons[0].SetActive(value: true);
-			levels_disable_buttons[1].SetActive(value: false);
-			levels_disable_buttons[2].SetActive(value: true);
-			levels_disable_buttons[3].SetActive(value: true);
-			levels_disable_buttons[4].SetActive(value: true);
-			levels_disable_buttons[5].SetActive(value: true);
+			levels_buttons[0].SetActive(false);
+			levels_buttons[1].SetActive(true);
+			levels_buttons[2].SetActive(false);
+			levels_buttons[3].SetActive(false);
+			levels_buttons[4].SetActive(false);
+			levels_buttons[5].SetActive(false);
+			levels_disable_buttons[0].SetActive(true);
+			levels_disable_buttons[1].SetActive(false);
+			levels_disable_buttons[2].SetActive(true);
+			levels_disable_buttons[3].SetActive(true);
+			levels_disable_buttons[4].SetActive(true);
+			levels_disable_buttons[5].SetActive(true);
 			if (level_played == 1)
 			{
 				missions_Text.text = "Level Price : 10000";
@@ -922,18 +922,18 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 3:
-			levels_buttons[0].SetActive(value: false);
-			levels_buttons[1].SetActive(value: false);
-			levels_buttons[2].SetActive(value: true);
-			levels_buttons[3].SetActive(value: false);
-			levels_buttons[4].SetActive(value: false);
-			levels_buttons[5].SetActive(value: false);
-			levels_disable_buttons[0].SetActive(value: true);
-			levels_disable_buttons[1].SetActive(value: true);
-			levels_disable_buttons[2].SetActive(value: false);
-			levels_disable_buttons[3].SetActive(value: true);
-			levels_disable_buttons[4].SetActive(value: true);
-			levels_disable_buttons[5].SetActive(value: true);
+			levels_buttons[0].SetActive(false);
+			levels_buttons[1].SetActive(false);
+			levels_buttons[2].SetActive(true);
+			levels_buttons[3].SetActive(false);
+			levels_buttons[4].SetActive(false);
+			levels_buttons[5].SetActive(false);
+			levels_disable_buttons[0].SetActive(true);
+			levels_disable_buttons[1].SetActive(true);
+			levels_disable_buttons[2].SetActive(false);
+			levels_disable_buttons[3].SetActive(true);
+			levels_disable_buttons[4].SetActive(true);
+			levels_disable_buttons[5].SetActive(true);
 			if (level_played == 2)
 			{
 				missions_Text.text = "Level Price : 20000";
@@ -944,18 +944,18 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 4:
-			levels_buttons[0].SetActive(value: false);
-			levels_buttons[1].SetActive(value: false);
-			levels_buttons[2].SetActive(value: false);
-			levels_buttons[3].SetActive(value: true);
-			levels_buttons[4].SetActive(value: false);
-			levels_buttons[5].SetActive(value: false);
-			levels_disable_buttons[0].SetActive(value: true);
-			levels_disable_buttons[1].SetActive(value: true);
-			levels_disable_buttons[2].SetActive(value: true);
-			levels_disable_buttons[3].SetActive(value: false);
-			levels_disable_buttons[4].SetActive(value: true);
-			levels_disable_buttons[5].SetActive(value: true);
+			levels_buttons[0].SetActive(false);
+			levels_buttons[1].SetActive(false);
+			levels_buttons[2].SetActive(false);
+			levels_buttons[3].SetActive(true);
+			levels_buttons[4].SetActive(false);
+			levels_buttons[5].SetActive(false);
+			levels_disable_buttons[0].SetActive(true);
+			levels_disable_buttons[1].SetActive(true);
+			levels_disable_buttons[2].SetActive(true);
+			levels_disable_buttons[3].SetActive(false);
+			levels_disable_buttons[4].SetActive(true);
+			levels_disable_buttons[5].SetActive(true);
 			if (level_played == 3)
 			{
 				missions_Text.text = "Level Price : 20000";
@@ -966,18 +966,18 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 5:
-			levels_buttons[0].SetActive(value: false);
-			levels_buttons[1].SetActive(value: false);
-			levels_buttons[2].SetActive(value: false);
-			levels_buttons[3].SetActive(value: false);
-			levels_buttons[4].SetActive(value: true);
-			levels_buttons[5].SetActive(value: false);
-			levels_disable_buttons[0].SetActive(value: true);
-			levels_disable_buttons[1].SetActive(value: true);
-			levels_disable_buttons[2].SetActive(value: true);
-			levels_disable_buttons[3].SetActive(value: true);
-			levels_disable_buttons[4].SetActive(value: false);
-			levels_disable_buttons[5].SetActive(value: true);
+			levels_buttons[0].SetActive(false);
+			levels_buttons[1].SetActive(false);
+			levels_buttons[2].SetActive(false);
+			levels_buttons[3].SetActive(false);
+			levels_buttons[4].SetActive(true);
+			levels_buttons[5].SetActive(false);
+			levels_disable_buttons[0].SetActive(true);
+			levels_disable_buttons[1].SetActive(true);
+			levels_disable_buttons[2].SetActive(true);
+			levels_disable_buttons[3].SetActive(true);
+			levels_disable_buttons[4].SetActive(false);
+			levels_disable_buttons[5].SetActive(true);
 			if (level_played == 4)
 			{
 				missions_Text.text = "Level Price : 20000";
@@ -988,18 +988,18 @@ public class Menu_Manager : MonoBehaviour
 			}
 			break;
 		case 6:
-			levels_buttons[0].SetActive(value: false);
-			levels_buttons[1].SetActive(value: false);
-			levels_buttons[2].SetActive(value: false);
-			levels_buttons[3].SetActive(value: false);
-			levels_buttons[4].SetActive(value: false);
-			levels_buttons[5].SetActive(value: true);
-			levels_disable_buttons[0].SetActive(value: true);
-			levels_disable_buttons[1].SetActive(value: true);
-			levels_disable_buttons[2].SetActive(value: true);
-			levels_disable_buttons[3].SetActive(value: true);
-			levels_disable_buttons[4].SetActive(value: true);
-			levels_disable_buttons[5].SetActive(value: false);
+			levels_buttons[0].SetActive(false);
+			levels_buttons[1].SetActive(false);
+			levels_buttons[2].SetActive(false);
+			levels_buttons[3].SetActive(false);
+			levels_buttons[4].SetActive(false);
+			levels_buttons[5].SetActive(true);
+			levels_disable_buttons[0].SetActive(true);
+			levels_disable_buttons[1].SetActive(true);
+			levels_disable_buttons[2].SetActive(true);
+			levels_disable_buttons[3].SetActive(true);
+			levels_disable_buttons[4].SetActive(true);
+			levels_disable_buttons[5].SetActive(false);
 			if (level_played == 5)
 			{
 				missions_Text.text = "Level Price : 30000";
@@ -1026,7 +1026,7 @@ public class Menu_Manager : MonoBehaviour
 				}
 				else
 				{
-					ad_life_dialogue.SetActive(value: true);
+					ad_life_dialogue.SetActive(true);
 				}
 			}
 			else
@@ -1045,7 +1045,7 @@ public class Menu_Manager : MonoBehaviour
 				}
 				else
 				{
-					ad_life_dialogue.SetActive(value: true);
+					ad_life_dialogue.SetActive(true);
 				}
 			}
 			else
@@ -1064,7 +1064,7 @@ public class Menu_Manager : MonoBehaviour
 				}
 				else
 				{
-					ad_life_dialogue.SetActive(value: true);
+					ad_life_dialogue.SetActive(true);
 				}
 			}
 			else
@@ -1083,7 +1083,7 @@ public class Menu_Manager : MonoBehaviour
 				}
 				else
 				{
-					ad_life_dialogue.SetActive(value: true);
+					ad_life_dialogue.SetActive(true);
 				}
 			}
 			else
@@ -1102,7 +1102,7 @@ public class Menu_Manager : MonoBehaviour
 				}
 				else
 				{
-					ad_life_dialogue.SetActive(value: true);
+					ad_life_dialogue.SetActive(true);
 				}
 			}
 			else
@@ -1121,7 +1121,7 @@ public class Menu_Manager : MonoBehaviour
 				}
 				else
 				{
-					ad_life_dialogue.SetActive(value: true);
+					ad_life_dialogue.SetActive(true);
 				}
 			}
 			else
@@ -1136,18 +1136,18 @@ public class Menu_Manager : MonoBehaviour
 
 	private void activate_loading()
 	{
-		loading.SetActive(value: true);
+		loading.SetActive(true);
 		AdsManager.Instance.ShowInterstitail();
 	}
 
 	private void activate_temploading()
 	{
-		temploading.SetActive(value: true);
+		temploading.SetActive(true);
 	}
 
 	private void deactivate_temploading()
 	{
-		temploading.SetActive(value: false);
+		temploading.SetActive(false);
 	}
 
 	public void level1()
@@ -1189,7 +1189,7 @@ public class Menu_Manager : MonoBehaviour
 	public void close_videoPanel()
 	{
 		is_videoForlevel = false;
-		video_panel.SetActive(value: false);
+		video_panel.SetActive(false);
 	}
 
 	private void click_sound()
