@@ -77,7 +77,7 @@ public class Game_Manager : MonoBehaviour
         instance = this;
         player_number = Store_Manager.plane_number;
 
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         if (!PlayerPrefs.HasKey("level_played"))
         {
@@ -198,7 +198,7 @@ Purchaser.instace.CashOnePointNineNine();
 }
     void Start()
     {
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         RingShow.count = 0;
 
         if (!PlayerPrefs.HasKey("TOTURIAL"))
@@ -285,7 +285,7 @@ Purchaser.instace.CashOnePointNineNine();
         {
             InvokeRepeating("play_throtle_animation", 1.5f, 0.2f);
         }
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         AdsManager.Instance.hideBanner();
         AdsManager.Instance.hideBanner3();
 

@@ -195,7 +195,7 @@ public class Menu_Manager : MonoBehaviour
 			level_selection_pannel();
 		}
 		container_Slider.SetActive(false);
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		hideAdmobInt();
 		Invoke("hideAdmobInt", 0.5f);
 		AdsManager.Instance.hideBanner3();
@@ -433,11 +433,11 @@ public class Menu_Manager : MonoBehaviour
 		anim_played = false;
 		Invoke("anim_played_set", 2f);
 		play_click_anim();
-		if ((bool)bg_Store_Sprite)
+		if (bg_Store_Sprite)
 		{
 			bg_Store_Sprite.SetActive(true);
 		}
-		if ((bool)bg_Menu_Sprite)
+		if (bg_Menu_Sprite)
 		{
 			bg_Menu_Sprite.SetActive(false);
 		}
@@ -503,11 +503,11 @@ public class Menu_Manager : MonoBehaviour
 	{
 		click_sound();
 		storeToMenu_anim_play();
-		if ((bool)bg_Store_Sprite)
+		if (bg_Store_Sprite)
 		{
 			bg_Store_Sprite.SetActive(false);
 		}
-		if ((bool)bg_Menu_Sprite)
+		if (bg_Menu_Sprite)
 		{
 			bg_Menu_Sprite.SetActive(true);
 		}
@@ -520,7 +520,7 @@ public class Menu_Manager : MonoBehaviour
 	private void storeToMenu_anim_play()
 	{
 		Invoke("store_2_menu", 1f);
-		if ((bool)store_ani)
+		if (store_ani)
 		{
 			store_ani["store_anim"].speed = -1f;
 			store_ani["store_anim"].time = store_ani["store_anim"].length;
@@ -532,7 +532,7 @@ public class Menu_Manager : MonoBehaviour
 	{
 		store_obj.SetActive(false);
 		menu.SetActive(true);
-		if ((bool)store_ani)
+		if (store_ani)
 		{
 			store_ani["store_anim"].speed = 1f;
 		}
