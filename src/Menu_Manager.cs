@@ -145,7 +145,7 @@ public class Menu_Manager : MonoBehaviour
 		if (PlayerPrefs.HasKey("level_Unlocked"))
 		{
 			level_unlocked = PlayerPrefs.GetInt("level_Unlocked");
-			level_Number_Text.text = ("" + 1).ToString();
+			level_Number_Text.text = "1";
 			if (level_unlocked > 3)
 			{
 				locked_levels.SetActive(false);
@@ -764,10 +764,9 @@ public class Menu_Manager : MonoBehaviour
 
 	private IEnumerator print_text()
 	{
-		Text[] array = mission;
-		for (int j = 0; j < array.Length; j++)
+		foreach (Text text in mission)
 		{
-			array[j].text = string.Empty;
+			text.text = string.Empty;
 		}
 		switch (level_number)
 		{
@@ -789,11 +788,11 @@ public class Menu_Manager : MonoBehaviour
 			mission[1].gameObject.SetActive(true);
 			mission[1].enabled = true;
 			disable_text();
-			foreach (char letter2 in obj_text[level_number - 1].ToCharArray())
+			foreach (char letter in obj_text[level_number - 1].ToCharArray())
 			{
 				if (levelsDialogue.activeInHierarchy)
 				{
-					mission[1].text += letter2;
+					mission[1].text += letter;
 				}
 				yield return 0;
 				yield return new WaitForSeconds(letterPause);
@@ -803,11 +802,11 @@ public class Menu_Manager : MonoBehaviour
 			mission[2].gameObject.SetActive(true);
 			mission[2].enabled = true;
 			disable_text();
-			foreach (char letter3 in obj_text[level_number - 1].ToCharArray())
+			foreach (char letter in obj_text[level_number - 1].ToCharArray())
 			{
 				if (levelsDialogue.activeInHierarchy)
 				{
-					mission[2].text += letter3;
+					mission[2].text += letter;
 				}
 				yield return 0;
 				yield return new WaitForSeconds(letterPause);
@@ -817,11 +816,11 @@ public class Menu_Manager : MonoBehaviour
 			mission[3].gameObject.SetActive(true);
 			mission[3].enabled = true;
 			disable_text();
-			foreach (char letter4 in obj_text[level_number - 1].ToCharArray())
+			foreach (char letter in obj_text[level_number - 1].ToCharArray())
 			{
 				if (levelsDialogue.activeInHierarchy)
 				{
-					mission[3].text += letter4;
+					mission[3].text += letter;
 				}
 				yield return 0;
 				yield return new WaitForSeconds(letterPause);
@@ -831,11 +830,11 @@ public class Menu_Manager : MonoBehaviour
 			mission[4].gameObject.SetActive(true);
 			mission[4].enabled = true;
 			disable_text();
-			foreach (char letter5 in obj_text[level_number - 1].ToCharArray())
+			foreach (char letter in obj_text[level_number - 1].ToCharArray())
 			{
 				if (levelsDialogue.activeInHierarchy)
 				{
-					mission[4].text += letter5;
+					mission[4].text += letter;
 				}
 				yield return 0;
 				yield return new WaitForSeconds(letterPause);
@@ -845,11 +844,11 @@ public class Menu_Manager : MonoBehaviour
 			mission[5].gameObject.SetActive(true);
 			mission[5].enabled = true;
 			disable_text();
-			foreach (char letter6 in obj_text[level_number - 1].ToCharArray())
+			foreach (char letter in obj_text[level_number - 1].ToCharArray())
 			{
 				if (levelsDialogue.activeInHierarchy)
 				{
-					mission[5].text += letter6;
+					mission[5].text += letter;
 				}
 				yield return 0;
 				yield return new WaitForSeconds(letterPause);
@@ -860,8 +859,7 @@ public class Menu_Manager : MonoBehaviour
 
 	private void disable_text()
 	{
-		Text[] array = mission;
-		foreach (Text text in array)
+		foreach (Text text in mission)
 		{
 			if (text != mission[level_number - 1])
 			{
