@@ -928,8 +928,8 @@ isCompleteOnce=false;
     {
         if (squareCheckPoint)
         {
-            float ap = Vector3.Distance(player.transform.position, squareCheckPoint.transform.position);
-            if (ap < 70)
+            float distance = Vector3.Distance(player.transform.position, squareCheckPoint.transform.position);
+            if (distance < 70)
             {
                 if (isSquare_Sound)
                 {
@@ -1216,11 +1216,11 @@ AdsManager.Instance.showUnityAdmob();
         StopAllCoroutines();
     }
 
-    void set_loading_text(Text tex, string st)
+    void set_loading_text(Text label, string text)
     {
-        if (tex.gameObject.activeInHierarchy)
+        if (label.gameObject.activeInHierarchy)
         {
-            tex.text = st;
+            label.text = text;
         }
     }
     public void Reward()
