@@ -1,7 +1,8 @@
-// Jobs 1 to 7, the menu scene's, each through the start, and the rules they rest on.
+// The menu scene, each part through the start (main menu and quit, store, level select, starting a level,
+// settings, links, purchase buttons), and the rules they rest on.
 using Xunit;
 
-public class MenuJobs
+public class MenuScene
 {
 	[Fact]
 	public void MainMenuShowsTheSavedTogglesAndQuits()

@@ -1,8 +1,9 @@
-// Jobs 8 to 16, the level scenes', each through the start, and the rules they rest on.
+// The level scenes, each part through the start (start, fuel, rings, pause, complete, fail, after a level,
+// cameras, moving parts), and the rules they rest on.
 using System.Linq;
 using Xunit;
 
-public class LevelJobs
+public class LevelScenes
 {
 	const string Level6 = "tap Menu_Manager select_level_dialogue\ntap Menu_Manager level6_Button\ntap Menu_Manager load_level\nwait 2.1\n";
 	const string Level4 = "tap Menu_Manager select_level_dialogue\ntap Menu_Manager level4_Button\ntap Menu_Manager load_level\nwait 2.1\n";

@@ -7,9 +7,9 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
-public class OwnCalls
+public class InProcess
 {
-	static OwnCalls()
+	static InProcess()
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
 		Scenes.Register();
