@@ -13,7 +13,7 @@ static class Scenes
 	internal static void Register()
 	{
 		Runtime.Register(1, "Menu", Menu);
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < levelNames.Length; i++)
 		{
 			int level = i;
 			Runtime.Register(level + 2, levelNames[level], () => Level(level + 2, rings[level]));
@@ -78,7 +78,7 @@ static class Scenes
 		m.plane_images = MakeAll("plane_images", 3, levels);
 		m.level_Number_Text = MakeText("level_Number_Text", levels);
 		m.missions_Text = MakeText("missions_Text", levels);
-		m.mission = Enumerable.Range(0, 6).Select(i => MakeText("mission" + i, levels)).ToArray();
+		m.mission = Enumerable.Range(0, rings.Length).Select(i => MakeText("mission" + i, levels)).ToArray();
 		m.all_objective_text = rings.Select(n => "Fly through " + n + " rings, then land.").ToArray();
 		m.start = Make("start", levels);
 		m.start_disable = Make("start_disable", levels, false);

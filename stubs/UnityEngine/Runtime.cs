@@ -247,7 +247,7 @@ namespace UnityEngine
 
 		public static void Save()
 		{
-			var all = Prefs;
+			var all = Prefs; // read first: reading sets path
 			File.WriteAllLines(path, all.Select(p => p.Key + "=" + p.Value));
 		}
 	}
